@@ -1,0 +1,56 @@
+using UnityEngine;
+public class ah_ItemPickable : MonoBehaviour {
+	bool isColletected;
+	string ItemGame = string.Empty;
+	// Use this for initialization
+	void Start () {
+
+		// The name is read once at Start, so renaming the object later does not change ItemGame.
+		this.ItemGame = this.transform.gameObject.name;
+
+		
+	}
+
+	void  OnCollisionEnter (Collision other)
+	{
+		
+		if (other.gameObject.tag.Equals ("Player")) {
+
+
+		
+			
+		}
+		
+		
+		
+	}
+	void  OnCollisionExit (Collision other)
+	{
+		
+		if (other.gameObject.tag.Equals ("Player")) {
+			
+		}
+		
+		
+		
+	}
+
+	public void  DestoryThis ()
+	{
+		
+		
+		
+		
+		
+		// This destroys the whole GameObject, not just this component.
+		Destroy (this.gameObject);
+		
+		
+	}
+	
+	
+
+
+	
+	
+}
