@@ -111,8 +111,7 @@ public class GameplayPause : MonoBehaviour
 
     public void UpdateSensTxt(float Value)
 	{
-		// The "f" is copied literally by the custom format, so 7.25 shows as "7.3f".
-		SensTxt.text = Value.ToString ("0.0f");
+		SensTxt.text = Value.ToString ("0.0");
 		SensValue = Value;
 		PlayerPrefs.SetFloat ("MouseSensitivity",Value);
     }

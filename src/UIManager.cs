@@ -129,7 +129,7 @@ public class UIManager : MonoBehaviour {
                 setCarRideTimer(GameManager.Instance.getCurrentMissionSelected().getTime(), 0, false);
             }
         }
-        else if(mp.typeOfLevel == MissionPoint.LevelType.Kill_Civillians)
+        else if(mp.typeOfLevel == MissionPoint.LevelType.Ultimate_Killing)
         {
             foreach (GameObject ui in OnGangsterKillsMissionUI)
             {

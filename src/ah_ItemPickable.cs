@@ -14,11 +14,10 @@ public class ah_ItemPickable : MonoBehaviour {
 	void  OnCollisionEnter (Collision other)
 	{
 		
-		if (other.gameObject.tag.Equals ("Player")) {
-
-
-		
-			
+		if (other.gameObject.tag.Equals ("Player") && !isColletected) {
+			isColletected = true;
+			other.gameObject.GetComponent<ah_UserDataController> ().ItemPickedUp (this.ItemGame);
+			DestoryThis ();
 		}
 		
 		

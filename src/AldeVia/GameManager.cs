@@ -355,9 +355,8 @@ public class GameManager : MonoBehaviour
             this.uiManager.UpdateTargetKills(this.totalTargetKills, this.totalTarget);
         }
 
-        // The completion check runs three seconds later, so kills landing in that window can
-        // schedule it again; each scheduled call shows the result screens once more.
-        if (this.totalTargetKills >= this.totalTarget)
+        // The completion check runs three seconds later, scheduled once when the target is reached.
+        if (this.totalTargetKills == this.totalTarget)
         {
             Invoke("CheckStatusOfMission", 3);
         }
@@ -372,7 +371,7 @@ public class GameManager : MonoBehaviour
             this.uiManager.UpdateTargetKills(this.totalTargetKills, this.totalTarget);
         }
 
-        if (this.totalTargetKills >= this.totalTarget)
+        if (this.totalTargetKills == this.totalTarget)
         {
             Invoke("CheckStatusOfMission", 3);
         }
@@ -737,7 +736,7 @@ public class GameManager : MonoBehaviour
                 AdsManager.Instance.ShowRemoveAdsPopUp();
             }
         }
-        else if (MissionTakenPoint.typeOfLevel == MissionPoint.LevelType.Kill_Gangsters)
+        else if (MissionTakenPoint.typeOfLevel == MissionPoint.LevelType.Kill_Gangsters || MissionTakenPoint.typeOfLevel == MissionPoint.LevelType.HitTarget)
         {
             if (totalTargetKills >= this.totalTarget && !getPoliceStatus())
             {
