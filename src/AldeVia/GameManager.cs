@@ -652,8 +652,8 @@ public class GameManager : MonoBehaviour
     }
     #endregion
     /// <summary>
-    /// Success means finishing without active police; for gangster missions the target count must
-    /// also be met. Only failures reset the mission state here; after success that is left to the
+    /// Success means finishing without active police; for gangster and hit-target missions the
+    /// target count must also be met. Only failures reset the mission state here; after success that is left to the
     /// completed screen.
     /// </summary>
     private void CheckStatusOfMission()
