@@ -106,8 +106,6 @@ public static class Host
     {
         if (type == typeof(Collision))
             return new Collision(Find(arg));
-        if (type == typeof(GameObject))
-            return Find(arg);
         if (typeof(Component).IsAssignableFrom(type))
             return Find(arg).GetComponents<Component>().First(type.IsInstanceOfType);
         if (type.IsEnum)

@@ -12,19 +12,19 @@ using UnityStandardAssets.CrossPlatformInput;
 /// </summary>
 public static class Scenes
 {
-    /// <summary>Makes a named object under a parent, with a component of type T.</summary>
-    static T Make<T>(string name, GameObject parent = null, bool active = true) where T : Component, new()
+    /// <summary>Makes a named object under a parent.</summary>
+    static GameObject Empty(string name, GameObject parent = null, bool active = true)
     {
         var go = new GameObject(name);
         go.SetActive(active);
         if (parent != null)
             go.transform.SetParent(parent.transform, false);
-        return typeof(T) == typeof(Transform) ? (T)(Component)go.transform : go.AddComponent<T>();
+        return go;
     }
 
-    static GameObject Empty(string name, GameObject parent = null, bool active = true)
+    static T Make<T>(string name, GameObject parent = null, bool active = true) where T : Component, new()
     {
-        return Make<Transform>(name, parent, active).gameObject;
+        return Empty(name, parent, active).AddComponent<T>();
     }
 
     static Button Btn(string name, GameObject parent, UnityAction onClick = null, bool active = true)
