@@ -235,7 +235,10 @@ public class JobTests : SceneTest
         Assert.False(Active("MissionCompleted"));
 
         TakeMission(0);
-        Do("wait 64");
+        Do("call GameManager UpdateGangsterKills", "call GameManager UpdateGangsterKills", "wait 63.1");
+        Assert.True(Active("MissionFailed"));
+        Assert.Equal(0, PlayerPrefs.GetInt("TotalUnlocked"));
+        Do("wait 0.9");
         int bonus = int.Parse(Text("FailedRewardTxt"));
         Assert.InRange(bonus, 20, 99);
         Do("click FailedBtn");

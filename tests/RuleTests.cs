@@ -33,15 +33,6 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
-    public void GangsterMissionTimedOutBelowTargetFails()
-    {
-        TakeMission(0);
-        Do("call GameManager UpdateGangsterKills", "call GameManager UpdateGangsterKills", "wait 63.1");
-        Assert.True(Active("MissionFailed"));
-        Assert.Equal(0, PlayerPrefs.GetInt("TotalUnlocked"));
-    }
-
-    [Fact]
     public void CompletionIsCheckedOnceHoweverManyKillsFollow()
     {
         TakeMission(0);
