@@ -35,7 +35,7 @@ public abstract class BaseUI : MonoBehaviour
 
     private void AdsManager_Instance_OnRewardedVideoCallBack(RewardVideoResults _result, RewardType _rewardType, int _valueOfReward)
     {
-        if (_rewardType == RewardType.Cash)
+        if (_rewardType == RewardType.Cash && _result == RewardVideoResults.Finished)
         {
             FindObjectOfType<UIController>().OnRewardedVideoComplete(_valueOfReward);
         }

@@ -40,7 +40,10 @@ public class MainMenu : BaseUI
 
     public override void Start()
     {
-        AdsManager.Instance.ShowRemoveAdsPopUp();
+        if (AdsManager.Instance != null)
+        {
+            AdsManager.Instance.ShowRemoveAdsPopUp();
+        }
         // Sound values other than 0 or 1, such as a missing key on first launch, leave the toggle
         // as it was set in the scene.
         if (PlayerPrefs.GetInt("Sound") == 0)

@@ -27,8 +27,7 @@ public class MissionPoint : MonoBehaviour {
         if (Coll.tag == "Player")
         {
             GameManager.Instance.setMissionStatus(false);
+            gameObject.SetActive(false);
         }
-        // Any collider leaving, player or not, deactivates the marker.
-        gameObject.SetActive(false);
     }
 }

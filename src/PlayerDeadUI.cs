@@ -16,8 +16,7 @@ public class PlayerDeadUI : MonoBehaviour {
 
     private float timer;
     /// <summary>
-    /// Only counts down and is never reset here, so a re-enabled screen continues from whatever
-    /// time is left.
+    /// Counts down from 5 s each time the screen is enabled.
     /// </summary>
     public float timeToPay = 5f;
     private bool timesUp = false;
@@ -26,6 +25,8 @@ public class PlayerDeadUI : MonoBehaviour {
 
     void OnEnable()
     {
+        timeToPay = 5f;
+        timesUp = false;
         WatchVideoPanel.SetActive(true);
         PayFineBtn.onClick.RemoveAllListeners();
         PayFineBtn.onClick.AddListener(() => payingRecoveryFee());
@@ -83,7 +84,7 @@ public class PlayerDeadUI : MonoBehaviour {
 
     private void AdsManager_Instance_OnRewardedVideoCallBack(RewardVideoResults _result, RewardType _rewardType, int _valueOfReward)
     {
-        if (_rewardType == RewardType.DeadUI)
+        if (_rewardType == RewardType.DeadUI && _result == RewardVideoResults.Finished)
         {
             FindObjectOfType<PlayerDeadUI>().RecoveryFromDead();
         }

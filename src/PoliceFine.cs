@@ -44,8 +44,7 @@ public class PoliceFine : MonoBehaviour
         }
         else
         {
-            // Only resets the icon colour; once OnSiren is set it stays on until the panel is
-            // disabled.
+            OnSiren = false;
             iconPolice.color = Color.white;
         }
     }

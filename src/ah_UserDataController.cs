@@ -23,6 +23,7 @@ public class ah_UserDataController : MonoBehaviour {
 	public void UnArmedMeleeFight(){
 
 		
+		DisableAllWeapons();
 		_vMeleManager.ReInit();
 
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public enum RewardType { DeadUI, Cash }
 
-public enum RewardVideoResults { Finished }
+public enum RewardVideoResults { Finished, Skipped }
 
 public class AdsManager : MonoBehaviour
 {
@@ -15,6 +15,8 @@ public class AdsManager : MonoBehaviour
 
     /// <summary>Purchases answer unpaid; only a test's own call sets this.</summary>
     public bool answerPaid;
+    /// <summary>How rewarded videos end: watched to the end unless a test says skipped.</summary>
+    public RewardVideoResults videoResult;
 
     // One copy is kept across scenes; a second one removes itself.
     void Awake()
@@ -51,11 +53,11 @@ public class AdsManager : MonoBehaviour
             OnItemPurchased(answerPaid, productID);
     }
 
-    /// <summary>Shows no ad: the video counts as watched to the end.</summary>
+    /// <summary>Shows no ad: the video ends as videoResult says.</summary>
     public void ShowUnityAds_RewardedVideo(RewardType rewardType, int value)
     {
         Tell("rewarded video " + rewardType + " " + value);
         if (OnRewardedVideoCallBack != null)
-            OnRewardedVideoCallBack(RewardVideoResults.Finished, rewardType, value);
+            OnRewardedVideoCallBack(videoResult, rewardType, value);
     }
 }

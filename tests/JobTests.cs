@@ -58,6 +58,9 @@ public class JobTests : SceneTest
         Assert.Contains("remove ads popup", output.ToString());
         Assert.Contains("banner", output.ToString());
         Assert.Contains("event MainMenu", output.ToString());
+        AdsManager.Instance = null;
+        Do("call MainMenu Start");
+        Assert.DoesNotContain("Cannot do", output.ToString());
     }
 
     [Fact]
@@ -76,6 +79,10 @@ public class JobTests : SceneTest
     {
         PlayerPrefs.SetInt("TotalCash", 100);
         Host.Start(0);
+        AdsManager.Instance.videoResult = RewardVideoResults.Skipped;
+        Do("click WatchVideoBtn");
+        Assert.Equal(100, PlayerPrefs.GetInt("TotalCash"));
+        AdsManager.Instance.videoResult = RewardVideoResults.Finished;
         Do("click WatchVideoBtn");
         Assert.Equal("Congrats!", Text("AlertTitleTxt"));
         Assert.Contains("500", Text("AlertDescriptionTxt"));
@@ -163,6 +170,8 @@ public class JobTests : SceneTest
         Assert.Equal("00: 01: 00", Text("TimeTxt"));
         Do("click DeclineBtn");
         Assert.False(Active("MissionCall"));
+        Do("call MissionPoint0 OnTriggerExit TrafficCar");
+        Assert.True(Active("MissionPoint0"));
         Do("call MissionPoint0 OnTriggerEnter Player0", "call MissionPoint0 OnTriggerExit Player0");
         Assert.False(Active("MissionCall") || Active("MissionPoint0"));
         TakeMission(0);
@@ -270,6 +279,10 @@ public class JobTests : SceneTest
         Assert.False(Active("PlayerDead"));
         Do("call Floor OnTriggerEnter Player0");
         Assert.Equal("500", Text("DeadFineTxt"));
+        AdsManager.Instance.videoResult = RewardVideoResults.Skipped;
+        Do("click DeadVideoBtn");
+        Assert.True(Active("PlayerDead"));
+        AdsManager.Instance.videoResult = RewardVideoResults.Finished;
         Do("click DeadVideoBtn");
         Assert.False(Active("PlayerDead"));
         Assert.Contains("Player0 recovered", output.ToString());
@@ -279,6 +292,8 @@ public class JobTests : SceneTest
         Do("click DeadPayBtn");
         Assert.Equal(300, PlayerPrefs.GetInt("TotalCash"));
         Assert.False(Active("PlayerDead"));
+        Do("call Floor OnTriggerEnter Player0", "wait 5.1");
+        Assert.False(Active("WatchVideoPanel"));
     }
 
     [Fact]
@@ -343,6 +358,7 @@ public class JobTests : SceneTest
         Do("call Player0 ItemPickedUp Knife");
         Assert.True(weapons[0].activeSelf && !weapons[1].activeSelf);
         Do("call Player0 SetThisFightID 4");
+        Assert.False(weapons[0].activeSelf);
         Assert.Equal(4, player.GetComponent<vMeleeManager>().ah_AttackID);
         Do("key L", "call Player0 SetThisFightID 4");
         Assert.Equal(0, player.GetComponent<vMeleeManager>().ah_AttackID);

@@ -33,13 +33,17 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
-    public void CompletionIsCheckedOnceHoweverManyKillsFollow()
+    public void CompletionIsCheckedOnceHoweverManyKillsOrTheTimerFollow()
     {
         TakeMission(0);
         for (int i = 0; i < 5; i++)
             Do("call GameManager UpdateGangsterKills");
         Do("wait 4");
         Assert.True(Active("MissionCompleted"));
+        Assert.False(Active("MissionFailed"));
+        TakeMission(0);
+        Do("wait 58.5", "call GameManager UpdateGangsterKills", "call GameManager UpdateGangsterKills", "call GameManager UpdateGangsterKills", "wait 5");
+        Assert.Equal(1, PlayerPrefs.GetInt("TotalUnlocked"));
         Assert.False(Active("MissionFailed"));
     }
 

@@ -355,10 +355,12 @@ public class GameManager : MonoBehaviour
             this.uiManager.UpdateTargetKills(this.totalTargetKills, this.totalTarget);
         }
 
-        // The completion check runs three seconds later, scheduled once when the target is reached.
-        if (this.totalTargetKills == this.totalTarget)
+        // The completion check runs three seconds later, scheduled once when the target is reached
+        // unless the timer already ran out; timesUP then keeps the timer from scheduling it again.
+        if (this.totalTargetKills == this.totalTarget && !this.timesUP)
         {
             Invoke("CheckStatusOfMission", 3);
+            this.timesUP = true;
         }
         PlayerPrefs.SetInt("Kills_Gangster", PlayerPrefs.GetInt("Kills_Gangster") + 1);
     }
@@ -371,9 +373,10 @@ public class GameManager : MonoBehaviour
             this.uiManager.UpdateTargetKills(this.totalTargetKills, this.totalTarget);
         }
 
-        if (this.totalTargetKills == this.totalTarget)
+        if (this.totalTargetKills == this.totalTarget && !this.timesUP)
         {
             Invoke("CheckStatusOfMission", 3);
+            this.timesUP = true;
         }
     }
 
@@ -733,7 +736,10 @@ public class GameManager : MonoBehaviour
                     );//success msg
                 ah_LevelManager.Instance.SetNextLevel();
                 Invoke("LoadMissionCompleteAd", 3);
-                AdsManager.Instance.ShowRemoveAdsPopUp();
+                if (AdsManager.Instance != null)
+                {
+                    AdsManager.Instance.ShowRemoveAdsPopUp();
+                }
             }
         }
         else if (MissionTakenPoint.typeOfLevel == MissionPoint.LevelType.Kill_Gangsters || MissionTakenPoint.typeOfLevel == MissionPoint.LevelType.HitTarget)
@@ -748,7 +754,10 @@ public class GameManager : MonoBehaviour
                     );//success msg
                 ah_LevelManager.Instance.SetNextLevel();
                 Invoke("LoadMissionCompleteAd", 3);
-                AdsManager.Instance.ShowRemoveAdsPopUp();
+                if (AdsManager.Instance != null)
+                {
+                    AdsManager.Instance.ShowRemoveAdsPopUp();
+                }
             }
             else
             {
