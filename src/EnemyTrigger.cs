@@ -22,7 +22,7 @@ public class EnemyTrigger : MonoBehaviour {
 	
 	void SetInitialReferences ()
 	{
-		(GetComponent("SphereCollider") as Collider).enabled =  true;
+		GetComponent<SphereCollider>().enabled =  true;
 	}
 	private void OnTriggerEnter (Collider other)
 	{

@@ -77,7 +77,7 @@ public class PlayerDeadUI : MonoBehaviour {
         {
             // Subscribed before the ad is shown, so the result can't arrive before the handler is
             // attached.
-            AdsManager.Instance.OnRewardedVideoCallBack += new AdsManager.OnRewardedVideo(AdsManager_Instance_OnRewardedVideoCallBack);
+            AdsManager.Instance.OnRewardedVideoCallBack += AdsManager_Instance_OnRewardedVideoCallBack;
             AdsManager.Instance.ShowUnityAds_RewardedVideo(RewardType.DeadUI, 100);
         }
     }

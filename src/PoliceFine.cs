@@ -35,9 +35,9 @@ public class PoliceFine : MonoBehaviour
     public void setThreatLevel(int level)
     {
         OnActive = true;
-        fillThreat = Mathf.FloorToInt(level);
+        fillThreat = level;
         // Example: level 2 with max 3 gives a target of about 0.67.
-        targetFill = (float)(fillThreat / maxThreatLevel);
+        targetFill = fillThreat / maxThreatLevel;
         if (fillThreat >= maxThreatLevel)
         {
             OnSiren = true;

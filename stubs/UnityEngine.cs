@@ -194,11 +194,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
 
-        public Component GetComponent(string type)
-        {
-            return gameObject.components.FirstOrDefault(c => c.GetType().Name == type);
-        }
-
         internal Component Clone()
         {
             var clone = (Component)MemberwiseClone();
