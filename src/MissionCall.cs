@@ -39,8 +39,7 @@ public class MissionCall : MonoBehaviour {
 
         // TimeSpan.Hours excludes whole days, so 90000 seconds (25 h) shows as "01h 00m 00s".
         TimeSpan t = TimeSpan.FromSeconds(time);
-        string answer = string.Format("{0:D2}h {1:D2}m {2:D2}s", t.Hours, t.Minutes, t.Seconds);
-        TimeTxt.text = answer;
+        TimeTxt.text = string.Format("{0:D2}h {1:D2}m {2:D2}s", t.Hours, t.Minutes, t.Seconds);
 
         ObjectiveTxt.text = objective;
         RewardTxt.text = reward + " $";
@@ -55,8 +54,7 @@ public class MissionCall : MonoBehaviour {
     {
         missionTime = totalRidingTime;
         TimeSpan t = TimeSpan.FromSeconds(missionTime);
-        string answer = string.Format("{0:D2}: {1:D2}: {2:D2}:", t.Hours, t.Minutes, t.Seconds);
-        TimeTxt.text = answer;
+        TimeTxt.text = string.Format("{0:D2}: {1:D2}: {2:D2}:", t.Hours, t.Minutes, t.Seconds);
 
 
         ObjectiveTxt.text = ridingType + ": " + objective;
@@ -67,8 +65,7 @@ public class MissionCall : MonoBehaviour {
     public void setMission(string objective, int reward,float time)
     {
 		TimeSpan t = TimeSpan.FromSeconds(time);
-		string answer = string.Format("{0:D2}: {1:D2}: {2:D2}", t.Hours, t.Minutes, t.Seconds);
-		TimeTxt.text = answer;
+		TimeTxt.text = string.Format("{0:D2}: {1:D2}: {2:D2}", t.Hours, t.Minutes, t.Seconds);
         ObjectiveTxt.text = objective;
         RewardTxt.text = reward + " $";
         AcceptBtn.onClick.RemoveAllListeners();

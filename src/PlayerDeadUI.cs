@@ -56,8 +56,7 @@ public class PlayerDeadUI : MonoBehaviour {
                 PayCashPanel.SetActive(true);
             }
             TimeSpan t = TimeSpan.FromSeconds(timeToPay);
-            string answer = string.Format("{0:D2}h {1:D2}m {2:D2}s", t.Hours, t.Minutes, t.Seconds);
-            TimeTxt.text = answer;
+            TimeTxt.text = string.Format("{0:D2}h {1:D2}m {2:D2}s", t.Hours, t.Minutes, t.Seconds);
         }
     }
     IEnumerator typeDescription(string desc)

@@ -12,8 +12,7 @@ public class UIController : MonoBehaviour {
 	{
 		// Setup runs on the object assigned to AlertBoxPrefab as it is, and nothing is
 		// instantiated here.
-		AlertBox boxRefScript = AlertBoxPrefab.GetComponent<AlertBox>();
-		boxRefScript.Setup(title, desc, btnMsg, act);
+		AlertBoxPrefab.GetComponent<AlertBox>().Setup(title, desc, btnMsg, act);
 	}
 
 	void Start(){

@@ -208,8 +208,7 @@ public class UIManager : MonoBehaviour {
         // Hours is the hour part from 0 to 23, so days are dropped. For example, 3725 shows "01h
         // 02m 05s" and 90061 shows "01h 01m 01s".
         TimeSpan time = TimeSpan.FromSeconds(t);
-        string str = string.Format("{0:D2}h {1:D2}m {2:D2}s", time.Hours, time.Minutes, time.Seconds);
-        TimerTxt.text = str;
+        TimerTxt.text = string.Format("{0:D2}h {1:D2}m {2:D2}s", time.Hours, time.Minutes, time.Seconds);
     }
 
     public void setBikeRideTimer(float totalTime, float rideTime, bool enable)
@@ -217,8 +216,7 @@ public class UIManager : MonoBehaviour {
         // Once rideTime exceeds totalTime the span is negative, and each field prints with a minus
         // sign.
         TimeSpan time = TimeSpan.FromSeconds(totalTime-rideTime);
-        string str = string.Format("{0:D2}h {1:D2}m {2:D2}s", time.Hours, time.Minutes, time.Seconds);
-        _bikeRideTimeTxt.text = str;
+        _bikeRideTimeTxt.text = string.Format("{0:D2}h {1:D2}m {2:D2}s", time.Hours, time.Minutes, time.Seconds);
         if (enable)
         {
             // The fade lasts one second and ignores timeScale, so it still plays while the game is
@@ -231,8 +229,7 @@ public class UIManager : MonoBehaviour {
     public void setCarRideTimer(float totalTime, float rideTime, bool enable)
     {
         TimeSpan time = TimeSpan.FromSeconds(totalTime - rideTime);
-        string str = string.Format("{0:D2}h {1:D2}m {2:D2}s", time.Hours, time.Minutes, time.Seconds);
-        _carRideTimeTxt.text = str;
+        _carRideTimeTxt.text = string.Format("{0:D2}h {1:D2}m {2:D2}s", time.Hours, time.Minutes, time.Seconds);
         if (enable)
         {
             _carRideTimeTxt.CrossFadeAlpha(1f, 1f, true);

@@ -281,8 +281,7 @@ public class GameManager : MonoBehaviour
         // MissionPoints() shows or hides together.
         for (var i = 0; i < MissionInventory.childCount; i++)
         {
-            GameObject G = MissionInventory.GetChild(i).gameObject;
-            TotalMissions.Add(G);
+            TotalMissions.Add(MissionInventory.GetChild(i).gameObject);
         }
         uiManager.UpdateCollectedCash(PlayerPrefs.GetInt("TotalCash"));
     }
