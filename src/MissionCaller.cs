@@ -39,8 +39,8 @@ public class MissionCaller : MonoBehaviour {
             yield return new WaitForSeconds(0.0001f);
             callerMsg.text += letter;
         }
-        int rand1 = UnityEngine.Random.Range(0, playerMessages.Length);
-        StartCoroutine(typeMessagePlayer(playerMessages[rand1]));
+        int rand = UnityEngine.Random.Range(0, playerMessages.Length);
+        StartCoroutine(typeMessagePlayer(playerMessages[rand]));
     }
     IEnumerator typeMessagePlayer(string msg)
     {

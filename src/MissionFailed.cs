@@ -26,14 +26,14 @@ public class MissionFailed : MonoBehaviour {
         StopAllCoroutines();
     }
 
-    public void setDetails(string _missionObj, string _fialedMsg,int _bonus)
+    public void setDetails(string _missionObj, string _failedMsg,int _bonus)
     {
         objTxt.text = _missionObj;
         rewardTxt.text = _bonus.ToString();
         reward = _bonus;
         // Restarts typing so repeated calls don't interleave letters.
         StopAllCoroutines();
-        StartCoroutine(typeDescription(_fialedMsg));
+        StartCoroutine(typeDescription(_failedMsg));
     }
 
     IEnumerator typeDescription(string desc)

@@ -1,12 +1,12 @@
 using UnityEngine;
 public class ah_ItemPickable : MonoBehaviour {
-	bool isColletected;
-	string ItemGame = string.Empty;
+	bool isCollected;
+	string ItemName = string.Empty;
 	// Use this for initialization
 	void Start () {
 
-		// The name is read once at Start, so renaming the object later does not change ItemGame.
-		this.ItemGame = this.transform.gameObject.name;
+		// The name is read once at Start, so renaming the object later does not change ItemName.
+		this.ItemName = this.transform.gameObject.name;
 
 		
 	}
@@ -14,9 +14,9 @@ public class ah_ItemPickable : MonoBehaviour {
 	void  OnCollisionEnter (Collision other)
 	{
 		
-		if (other.gameObject.tag.Equals ("Player") && !isColletected) {
-			isColletected = true;
-			other.gameObject.GetComponent<ah_UserDataController> ().ItemPickedUp (this.ItemGame);
+		if (other.gameObject.tag.Equals ("Player") && !isCollected) {
+			isCollected = true;
+			other.gameObject.GetComponent<ah_UserDataController> ().ItemPickedUp (this.ItemName);
 			DestoryThis ();
 		}
 		

@@ -5,26 +5,26 @@ public class ah_UserDataController : MonoBehaviour {
 
 	public GameObject[] Weapons;
 
-	vMeleeManager _vMeleManager;
+	vMeleeManager _vMeleeManager;
 	vMeleeCombatInput _vMeleeCombatInput;
 
 	int previousId =-1, comboId, WeaponIndex;
 	// Use this for initialization
 	void Start () {
 
-		_vMeleManager = this.GetComponent<vMeleeManager> ();
+		_vMeleeManager = this.GetComponent<vMeleeManager> ();
 		_vMeleeCombatInput = this.GetComponent<vMeleeCombatInput> ();
 
 		// The attack ID is captured at Start, so pressing L restores the value the manager had
 		// then.
-		comboId = _vMeleManager.ah_AttackID;
+		comboId = _vMeleeManager.ah_AttackID;
 	}
 
 	public void UnArmedMeleeFight(){
 
 		
 		DisableAllWeapons();
-		_vMeleManager.ReInit();
+		_vMeleeManager.ReInit();
 
 
 
@@ -39,7 +39,7 @@ public class ah_UserDataController : MonoBehaviour {
 
 		Weapons [weaponIndex].SetActive(true);
 	
-		_vMeleManager.ReInit();
+		_vMeleeManager.ReInit();
 
 	}
 	
@@ -59,7 +59,7 @@ public class ah_UserDataController : MonoBehaviour {
 				item.SetActive(true);
 		}
 
-		_vMeleManager.ReInit ();
+		_vMeleeManager.ReInit ();
 
 	}
 
@@ -81,14 +81,14 @@ public class ah_UserDataController : MonoBehaviour {
 		if (previousId != id) {
 
 			UnArmedMeleeFight ();
-			_vMeleManager.ah_AttackID = id;
+			_vMeleeManager.ah_AttackID = id;
 			
 			previousId = id;
 		}
 	}
 
 	public void SetIdToCombo(){
-		_vMeleManager.ah_AttackID = comboId;
+		_vMeleeManager.ah_AttackID = comboId;
 	}
 
 	public int GetComboID(){
