@@ -40,12 +40,12 @@ public abstract class SceneTest
     }
 }
 
-/// <summary>One test a job (J1-J24 of shared/DESIGN.md), through the example's scenes and commands.</summary>
+/// <summary>One test a job, through the example's scenes and commands.</summary>
 public class JobTests : SceneTest
 {
 
     [Fact]
-    public void J01_MainMenuFollowsSavedSoundAndShowsCash()
+    public void MainMenuFollowsSavedSoundAndShowsCash()
     {
         PlayerPrefs.SetInt("Sound", 0);
         PlayerPrefs.SetInt("TotalCash", 250);
@@ -64,7 +64,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J02_PlayOpensGamePlayThroughTheLoadingPanel()
+    public void PlayOpensGamePlayThroughTheLoadingPanel()
     {
         Host.Start(0);
         Do("click GamePlayBtn");
@@ -75,7 +75,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J03_WatchingTheVideoRewardsCash()
+    public void WatchingTheVideoRewardsCash()
     {
         PlayerPrefs.SetInt("TotalCash", 100);
         Host.Start(0);
@@ -91,7 +91,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J04_ShareOpensAShareLinkOfTheStorePage()
+    public void ShareOpensAShareLinkOfTheStorePage()
     {
         Host.Start(0);
         Do("click SocializeBtn");
@@ -99,7 +99,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J05_ExitPopupRateUsAndMoreGames()
+    public void ExitPopupRateUsAndMoreGames()
     {
         Host.Start(0);
         Do("click ExitBtn");
@@ -114,7 +114,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J06_RemoveAdsStaysUnsetUnlessPaid()
+    public void RemoveAdsStaysUnsetUnlessPaid()
     {
         Host.Start(0);
         Do("click RemoveAdsBtn");
@@ -125,7 +125,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J07_GamePlayStartsTheSelectedPlayerAtTheLevelsPosition()
+    public void GamePlayStartsTheSelectedPlayerAtTheLevelsPosition()
     {
         PlayerPrefs.SetString("Leo davinchi_Status", "Selected");
         PlayerPrefs.SetInt("TotalUnlocked", 2);
@@ -140,7 +140,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J08_MissionCallIsAnsweredAcceptedAndDeclined()
+    public void MissionCallIsAnsweredAcceptedAndDeclined()
     {
         Host.Start(1);
         Do("wait 9.9");
@@ -161,7 +161,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J09_StoryMissionIsOfferedDeclinedLeftAndAccepted()
+    public void StoryMissionIsOfferedDeclinedLeftAndAccepted()
     {
         Host.Start(1);
         Do("call LevelManager LoadCurrentLevel", "call MissionPoint0 OnTriggerEnter Player0", "click MessageBoxBtn");
@@ -184,7 +184,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J10_RandomMissionsOfferAnEntryOfTheirList()
+    public void RandomMissionsOfferAnEntryOfTheirList()
     {
         Host.Start(1);
         var manager = GameManager.Instance;
@@ -200,7 +200,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J11_KillMissionsCompleteOnReachingTheirTarget()
+    public void KillMissionsCompleteOnReachingTheirTarget()
     {
         TakeMission(0);
         Do("call GameManager UpdateGangsterKills", "call GameManager UpdateGangsterKills");
@@ -213,7 +213,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J12_RidingMissionCountsRideTimeAndCompletes()
+    public void RidingMissionCountsRideTimeAndCompletes()
     {
         TakeMission(3);
         Assert.True(Active("BikeRidingUI"));
@@ -227,7 +227,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J13_ResultScreensClaimTheirReward()
+    public void ResultScreensClaimTheirReward()
     {
         PlayerPrefs.SetInt("TotalCash", 1000);
         TakeMission(0);
@@ -255,7 +255,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J14_CivilianKillsCallThePoliceAndTheFineSendsThemAway()
+    public void CivilianKillsCallThePoliceAndTheFineSendsThemAway()
     {
         Host.Start(1);
         Do("call GameManager UpdateCivilianKills");
@@ -271,7 +271,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J15_DeathOffersTheVideoThenTheFine()
+    public void DeathOffersTheVideoThenTheFine()
     {
         PlayerPrefs.SetInt("TotalCash", 800);
         Host.Start(1);
@@ -297,7 +297,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J16_BustedPlayerPaysTheFine()
+    public void BustedPlayerPaysTheFine()
     {
         PlayerPrefs.SetInt("TotalCash", 1000);
         Host.Start(1);
@@ -311,7 +311,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J17_PauseLeavesTheMissionSavesSensitivityAndGoesHome()
+    public void PauseLeavesTheMissionSavesSensitivityAndGoesHome()
     {
         Host.Start(1);
         Do("click PauseBtn");
@@ -336,7 +336,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J18_VehicleWeaponFiresOnlyWithAWeapon()
+    public void VehicleWeaponFiresOnlyWithAWeapon()
     {
         Host.Start(1);
         Do("call GameManager SetPlayerVehicle PlayerCar");
@@ -348,7 +348,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J19_MeleeWeaponsAndAttackIds()
+    public void MeleeWeaponsAndAttackIds()
     {
         Host.Start(1);
         var player = GameObject.Find("Player0");
@@ -367,7 +367,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J20_PickupGivesItsWeaponOnce()
+    public void PickupGivesItsWeaponOnce()
     {
         Host.Start(1);
         var pickup = Get<ah_ItemPickable>("Bat");
@@ -377,7 +377,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J21_EnemyTriggerAlertsOnce()
+    public void EnemyTriggerAlertsOnce()
     {
         Host.Start(1);
         Do("call EnemyTrigger OnTriggerEnter Player0", "call EnemyTrigger OnTriggerEnter Player0");
@@ -386,7 +386,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J22_BodyGoesAfterFiveSecondsAndLeavesItsGun()
+    public void BodyGoesAfterFiveSecondsAndLeavesItsGun()
     {
         Host.Start(1);
         Do("wait 4.9");
@@ -397,7 +397,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J23_CanvasesGoToAdsAndAlertsShowAndClose()
+    public void CanvasesGoToAdsAndAlertsShowAndClose()
     {
         Host.Start(0);
         Assert.Equal(2, output.ToString().Split('\n').Count(line => line.Contains("AdsManager: canvas Canvas")));
@@ -409,7 +409,7 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void J24_LoadingScreenShowsProgress()
+    public void LoadingScreenShowsProgress()
     {
         Host.Start(0);
         UnityEngine.Object.FindObjectOfType<UIController>().OpenScene("GamePlay");
