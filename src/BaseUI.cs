@@ -28,7 +28,7 @@ public abstract class BaseUI : MonoBehaviour
     {
         if (AdsManager.Instance)
         {
-            AdsManager.Instance.OnRewardedVideoCallBack += new AdsManager.OnRewardedVideo(AdsManager_Instance_OnRewardedVideoCallBack);
+            AdsManager.Instance.OnRewardedVideoCallBack += AdsManager_Instance_OnRewardedVideoCallBack;
             AdsManager.Instance.ShowUnityAds_RewardedVideo(RewardType.Cash, 500);
         }
     }
